@@ -1,0 +1,22 @@
+using System.Linq;
+using System.Reflection;
+
+namespace Dalrazo.Rf.EntradaFabricacion.Bd
+{
+	internal class FachadaICustomAttributeProvider
+		: IDecorable
+	{
+		private readonly ICustomAttributeProvider atributos;
+
+		public FachadaICustomAttributeProvider(ICustomAttributeProvider p_atributos)
+		{
+			atributos = p_atributos;
+		}
+
+		public T ObtenerAtributo<T>()
+		{
+			object resultado = atributos.GetCustomAttributes(typeof(T), false).SingleOrDefault();
+			return (T)resultado;
+		}
+	}
+}

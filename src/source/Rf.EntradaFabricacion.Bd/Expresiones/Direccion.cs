@@ -1,0 +1,11 @@
+using System;
+
+namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
+{
+    [Flags]
+    internal enum Direccion
+    {
+        Entrada = 1,
+        Salida = 2
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dalrazo.Rf.EntradaFabricacion.Bd
+{
+    internal interface IDecorable
+    {
+        T ObtenerAtributo<T>();
+    }
+}
