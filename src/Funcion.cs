@@ -34,7 +34,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 			else
 				v_tipoConexion = p_conexion.GetType().FullName;
 
-			var v_clave = new ClaveCache { TipoConexion = v_tipoConexion, TipoDelegado = typeof(T) };
+			var v_clave = new ClaveCache { TipoConexion = v_tipoConexion, TipoDelegado = typeof(T), Traza = p_config.Traza };
 			Func<ClaveCache, Delegate> v_factoria = p_clave => {
 				Func<Type, Config, Delegate> v_factoriaMetodos;
 				if (!factoriasMetodos.TryGetValue(p_clave.TipoConexion, out v_factoriaMetodos))
@@ -64,7 +64,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 			else
 				v_tipoConexion = p_conexion.GetType().FullName;
 
-			var v_clave = new ClaveCache { TipoConexion = v_tipoConexion, TipoDelegado = p_tipoDelegado };
+			var v_clave = new ClaveCache { TipoConexion = v_tipoConexion, TipoDelegado = p_tipoDelegado, Traza = p_config.Traza };
 			Func<ClaveCache, Delegate> v_factoria = p_clave => {
 				Func<Delegate, Type, Config, Delegate> v_factoriaMetodos;
 				if (!factoriasMetodosSql.TryGetValue(p_clave.TipoConexion, out v_factoriaMetodos))

@@ -3,7 +3,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 	/// <summary>
 	/// Funciones parcialmente aplicables.
 	/// </summary>
-	public static class Funcion
+	public static partial class Funcion
 	{
 		/// <summary>
 		/// Función de 62 argumentos.

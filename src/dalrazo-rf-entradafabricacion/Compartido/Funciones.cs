@@ -5,14 +5,6 @@ using System.Data;
 using System.Drawing.Design;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
-using Dalrazo.Datos40;
-using Dalrazo.Componentes;
-using Dalrazo.Componentes.Collections;
-using Dalrazo.Informes;
-using Dalrazo.Objetos;
-using Dalrazo.Trazas;
-using Dalrazo.Windows.Forms;
 
 
 namespace Dalrazo.Rf.EntradaFabricacion

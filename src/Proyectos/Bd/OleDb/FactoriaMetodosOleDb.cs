@@ -10,7 +10,7 @@ using System.Reflection;
 using System.Reflection.Emit;
 using PropertyAttributes = System.Reflection.PropertyAttributes;
 using System.Runtime.InteropServices;
-using Funcion;
+using static Dalrazo.Rf.EntradaFabricacion.Funcion;
 using Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones;
 using Dalrazo.Rf.EntradaFabricacion.Bd.Sentencias;
 

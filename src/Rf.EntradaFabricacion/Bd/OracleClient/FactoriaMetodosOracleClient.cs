@@ -7,7 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Runtime.InteropServices;
-using Funcion;
+using static Dalrazo.Rf.EntradaFabricacion.Funcion;
 using Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones;
 using Dalrazo.Rf.EntradaFabricacion.Bd.Sentencias;
 

@@ -15,15 +15,13 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd
 
 		public Ensamblado(string p_nombre, AssemblyBuilderAccess p_acceso)
 		{
-			var dominio = Thread.GetDomain();
-
 			var nombreAssembly = new AssemblyName
 				                     {
 					                     Name = p_nombre,
 					                     Version = new System.Version(1, 0, 0, 0)
 				                     };
 
-			builder = dominio.DefineDynamicAssembly(nombreAssembly, p_acceso);
+			builder = AssemblyBuilder.DefineDynamicAssembly(nombreAssembly, p_acceso);
 			nombre = p_nombre;
 			acceso = p_acceso;
 			modulos = new List<Modulo>();

@@ -15,10 +15,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd
 
 		public Modulo(Ensamblado p_ensamblado, string p_nombreFichero, string p_nombre)
 		{
-			if (string.IsNullOrEmpty(p_nombreFichero))
-				builder = p_ensamblado.builder.DefineDynamicModule(p_nombre);
-			else
-				builder = p_ensamblado.builder.DefineDynamicModule(p_nombre, p_nombreFichero, true);
+			builder = p_ensamblado.builder.DefineDynamicModule(p_nombre);
 
 			ensamblado = p_ensamblado;
 			nombre = p_nombre;

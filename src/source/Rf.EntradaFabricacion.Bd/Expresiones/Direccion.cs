@@ -6,6 +6,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
     internal enum Direccion
     {
         Entrada = 1,
-        Salida = 2
+        Salida = 2,
+        InOut = Entrada | Salida
     }
 }

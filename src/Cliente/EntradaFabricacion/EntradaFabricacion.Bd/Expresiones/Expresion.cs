@@ -49,7 +49,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
 
         public static ValorIgual No(IExpresion p_valor)
         {
-            return new ValorIgual(p_valor, Entero(1));
+            return new ValorIgual(p_valor, Entero(0));
         }
 
         public static ValorInstanciaConstructor Instancia(Constructor p_constructor, params IExpresion[] p_parametros)

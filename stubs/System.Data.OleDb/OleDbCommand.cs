@@ -1,0 +1,68 @@
+// Sustituto de System.Data.OleDb.OleDbCommand fuera de Windows: un comando de PostgreSQL. Como los proveedores
+// OLE DB para Oracle, ExecuteNonQuery de un procedimiento rellena el parámetro ParameterDirection.ReturnValue
+// con el resultado de la función, que Npgsql deja vacío.
+using System.Linq;
+using Npgsql;
+
+namespace System.Data.OleDb
+{
+	public sealed class OleDbCommand : IDbCommand
+	{
+		private readonly NpgsqlCommand comando = new NpgsqlCommand();
+		private OleDbConnection conexion;
+		private OleDbTransaction transaccion;
+
+		public IDbConnection Connection
+		{
+			get { return conexion; }
+			set
+			{
+				conexion = (OleDbConnection) value;
+				comando.Connection = conexion == null ? null : conexion.conexion;
+			}
+		}
+
+		public IDbTransaction Transaction
+		{
+			get { return transaccion; }
+			set
+			{
+				transaccion = (OleDbTransaction) value;
+				comando.Transaction = transaccion == null ? null : transaccion.transaccion;
+			}
+		}
+
+		public string CommandText { get { return comando.CommandText; } set { comando.CommandText = value; } }
+
+		public int CommandTimeout { get { return comando.CommandTimeout; } set { comando.CommandTimeout = value; } }
+
+		public CommandType CommandType { get { return comando.CommandType; } set { comando.CommandType = value; } }
+
+		public UpdateRowSource UpdatedRowSource { get { return comando.UpdatedRowSource; } set { comando.UpdatedRowSource = value; } }
+
+		public IDataParameterCollection Parameters { get { return comando.Parameters; } }
+
+		public IDbDataParameter CreateParameter() { return comando.CreateParameter(); }
+
+		public void Prepare() { comando.Prepare(); }
+
+		public void Cancel() { comando.Cancel(); }
+
+		public IDataReader ExecuteReader() { return comando.ExecuteReader(); }
+
+		public IDataReader ExecuteReader(CommandBehavior p_comportamiento) { return comando.ExecuteReader(p_comportamiento); }
+
+		public object ExecuteScalar() { return comando.ExecuteScalar(); }
+
+		public int ExecuteNonQuery()
+		{
+			var v_resultado = comando.Parameters.FirstOrDefault(p => p.Direction == ParameterDirection.ReturnValue);
+			if (CommandType != CommandType.StoredProcedure || v_resultado == null)
+				return comando.ExecuteNonQuery();
+			v_resultado.Value = comando.ExecuteScalar();
+			return -1;
+		}
+
+		public void Dispose() { comando.Dispose(); }
+	}
+}
