@@ -48,14 +48,15 @@ namespace System.Data.OleDb
 
 		public void Cancel() { comando.Cancel(); }
 
-		public IDataReader ExecuteReader() { return comando.ExecuteReader(); }
+		public IDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }
 
-		public IDataReader ExecuteReader(CommandBehavior p_comportamiento) { return comando.ExecuteReader(p_comportamiento); }
+		public IDataReader ExecuteReader(CommandBehavior p_comportamiento) { ConvertirValores(); return comando.ExecuteReader(p_comportamiento); }
 
-		public object ExecuteScalar() { return comando.ExecuteScalar(); }
+		public object ExecuteScalar() { ConvertirValores(); return comando.ExecuteScalar(); }
 
 		public int ExecuteNonQuery()
 		{
+			ConvertirValores();
 			var v_resultado = comando.Parameters.FirstOrDefault(p => p.Direction == ParameterDirection.ReturnValue);
 			if (CommandType != CommandType.StoredProcedure || v_resultado == null)
 				return comando.ExecuteNonQuery();
@@ -64,5 +65,16 @@ namespace System.Data.OleDb
 		}
 
 		public void Dispose() { comando.Dispose(); }
+
+		// Como el proveedor OLE DB, convierte el valor al DbType del parámetro: los decimal van como Double,
+		// y DbType.DateTime es un DATE de Oracle, sin zona horaria.
+		private void ConvertirValores()
+		{
+			foreach (NpgsqlParameter v_parametro in comando.Parameters)
+				if (v_parametro.DbType == DbType.Double && v_parametro.Value is decimal)
+					v_parametro.Value = Convert.ToDouble(v_parametro.Value);
+				else if (v_parametro.DbType == DbType.DateTime)
+					v_parametro.DbType = DbType.DateTime2;
+		}
 	}
 }
