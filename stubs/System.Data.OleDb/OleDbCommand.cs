@@ -50,7 +50,7 @@ namespace System.Data.OleDb
 
 		public IDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }
 
-		public IDataReader ExecuteReader(CommandBehavior p_comportamiento) { ConvertirValores(); return comando.ExecuteReader(p_comportamiento); }
+		public IDataReader ExecuteReader(CommandBehavior p_comportamiento) { ConvertirValores(); return new OleDbDataReader(comando.ExecuteReader(p_comportamiento)); }
 
 		public object ExecuteScalar() { ConvertirValores(); return comando.ExecuteScalar(); }
 
