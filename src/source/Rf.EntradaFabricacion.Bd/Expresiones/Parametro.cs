@@ -75,6 +75,8 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
         public void Obtener(ILGenerator p_codigo)
         {
             p_codigo.Emit(OpCodes.Ldarg, Posicion);
+            if (!DeEntrada)
+                p_codigo.Emit(OpCodes.Ldobj, Tipo);
         }
 
         public void Establecer(IExpresion p_valor, ILGenerator p_codigo)
