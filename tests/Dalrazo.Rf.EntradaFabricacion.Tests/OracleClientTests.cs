@@ -49,11 +49,9 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 
 			string v_salida;
 			var v_acumulado = 1.5m;
-			var v_traza = new System.IO.StringWriter();
-			var v_oyente = new System.Diagnostics.TextWriterTraceListener(v_traza);
-			System.Diagnostics.Trace.Listeners.Add(v_oyente);
 			List<Exception> v_errores;
-			try
+			string v_texto;
+			using (var v_traza = new Traza())
 			{
 				v_errores = new Action[]
 				{
@@ -61,11 +59,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 					() => v_calculo(v_transaccion, 2, out v_salida, ref v_acumulado),
 					() => v_consulta(v_transaccion, 3).ToList()
 				}.Select(p_llamada => Record.Exception(p_llamada)).ToList();
-			}
-			finally
-			{
-				System.Diagnostics.Trace.Listeners.Remove(v_oyente);
-				v_oyente.Flush();
+				v_texto = v_traza.Texto;
 			}
 
 			// ODP.NET rechaza la ejecución, luego el IL de la preparación corrió entero.
@@ -76,7 +70,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 				Assert.Contains("ORA-50001", p_error.Message);
 			});
 			// El valor del parámetro ref, no su dirección.
-			Assert.Contains(">>> CalculoOracle(2, p_salida, p_acumulado:=1.5)", v_traza.ToString());
+			Assert.Contains(">>> CalculoOracle(2, p_salida, p_acumulado:=1.5)", v_texto);
 		}
 	}
 }
