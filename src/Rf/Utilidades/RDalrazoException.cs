@@ -57,14 +57,15 @@ namespace Dalrazo.Rf.EntradaFabricacion
 
 			// Obtener el gestor de recurso de este mensaje
 			string nombreRecurso = ObtenerNombreRecurso(p_funcion);
+			string nombreEnsamblado = p_ensamblado.GetName().Name;
+			var path = nombreEnsamblado + "." + nombreRecurso;
 			ResourceManager recursoEnCache;
 
-			if (recursos.TryGetValue(nombreRecurso, out recursoEnCache) == false)
+			// En caché por el nombre completo: el mismo recurso de otro ensamblado es otro
+			if (recursos.TryGetValue(path, out recursoEnCache) == false)
 			{
-				string nombreEnsamblado = p_ensamblado.GetName().Name;
-				var path = nombreEnsamblado + "." + nombreRecurso;
 				recursoEnCache = new ResourceManager(path, p_ensamblado);
-				recursos.Add(nombreRecurso, recursoEnCache);
+				recursos.Add(path, recursoEnCache);
 			}
 
 

@@ -632,7 +632,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 										Sentencia.Asignacion (Expresion.Propiedad (p_parametro.ParametroBd, "Value", typeof (IDataParameter)), p_parametro.Descriptor.ComoValorBd (Expresion.Campo (p_this, p_parametro.Campo)))
 									))
 								),
-								Sentencia.Llamada ("ConvertNamedParametersToPositionalParameters", typeof (OleDbCommandExtensions), v_comando)
+								Sentencia.Llamada ("ConvertNamedParametersToPositionalParameters", typeof (Bd.OleDb.OleDbCommandExtensions), v_comando)
 							),
 							Sentencia.Asignacion (Expresion.Campo (p_this, p_comando), v_comando)
 						),
