@@ -31,7 +31,11 @@ namespace System.Data.OleDb
 			return v_cuantos;
 		}
 
-		public Type GetFieldType(int i) { return GetValue(i).GetType(); }
+		public Type GetFieldType(int i)
+		{
+			var v_tipo = lector.GetFieldType(i);
+			return v_tipo == typeof(DateOnly) ? typeof(DateTime) : v_tipo;
+		}
 
 		public int Depth { get { return lector.Depth; } }
 		public bool IsClosed { get { return lector.IsClosed; } }
