@@ -1,7 +1,9 @@
 // Sustituto de System.Data.OleDb.OleDbCommand fuera de Windows: un comando de PostgreSQL. Como los proveedores
 // OLE DB para Oracle, ExecuteNonQuery de un procedimiento rellena el parámetro ParameterDirection.ReturnValue
 // con el resultado de la función, que Npgsql deja vacío.
+using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Npgsql;
 
 namespace System.Data.OleDb
@@ -66,15 +68,36 @@ namespace System.Data.OleDb
 
 		public void Dispose() { comando.Dispose(); }
 
+		// Los tipos sin signo, que PostgreSQL no tiene: el tipo del valor y el tipo con signo más ancho que lo recibe.
+		private static readonly Dictionary<DbType, Tuple<Type, Type, DbType>> sinSigno = new Dictionary<DbType, Tuple<Type, Type, DbType>>
+		{
+			{ DbType.UInt16, Tuple.Create(typeof(ushort), typeof(int), DbType.Int32) },
+			{ DbType.UInt32, Tuple.Create(typeof(uint), typeof(long), DbType.Int64) },
+			{ DbType.UInt64, Tuple.Create(typeof(ulong), typeof(decimal), DbType.Decimal) }
+		};
+
+		// El literal de fecha de la biblioteca: el to_date de Oracle conserva la hora, el de PostgreSQL no.
+		private static readonly Regex literalFecha = new Regex(@"to_date\(('[^']*'), 'dd/mm/yyyy hh24:mi:ss'\)");
+
 		// Como el proveedor OLE DB, convierte el valor al DbType del parámetro: los decimal van como Double,
-		// y DbType.DateTime es un DATE de Oracle, sin zona horaria.
+		// DbType.DateTime es un DATE de Oracle, sin zona horaria, y un valor sin signo que no cabe en su tipo
+		// da OverflowException.
 		private void ConvertirValores()
 		{
+			if (CommandType == CommandType.Text)
+				CommandText = literalFecha.Replace(CommandText, "to_timestamp($1, 'dd/mm/yyyy hh24:mi:ss')::timestamp");
+			Tuple<Type, Type, DbType> v_tipos;
 			foreach (NpgsqlParameter v_parametro in comando.Parameters)
 				if (v_parametro.DbType == DbType.Double && v_parametro.Value is decimal)
 					v_parametro.Value = Convert.ToDouble(v_parametro.Value);
 				else if (v_parametro.DbType == DbType.DateTime)
 					v_parametro.DbType = DbType.DateTime2;
+				else if (sinSigno.TryGetValue(v_parametro.DbType, out v_tipos))
+				{
+					if (v_parametro.Value != null && v_parametro.Value != DBNull.Value)
+						v_parametro.Value = Convert.ChangeType(Convert.ChangeType(v_parametro.Value, v_tipos.Item1), v_tipos.Item2);
+					v_parametro.DbType = v_tipos.Item3;
+				}
 		}
 	}
 }

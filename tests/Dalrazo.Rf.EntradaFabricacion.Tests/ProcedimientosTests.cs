@@ -75,6 +75,36 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 			}
 		}
 
+		public interface ISinSigno
+		{
+			ushort Corto { get; }
+			uint Entero { get; }
+			ulong Largo { get; }
+			short? Opcional { get; }
+		}
+
+		public delegate IEnumerable<ISinSigno> sin_signo(IDbTransaction p_transaccion, ushort p_corto, uint p_entero, ulong p_largo, short? p_opcional);
+
+		[Fact]
+		public void SinSignoYCortoNulable_VanYVuelven()
+		{
+			using (var v_conexion = BaseDatos.Conexion())
+			{
+				var v_sinSigno = Funcion.Crear<sin_signo>(v_conexion);
+				var v_transaccion = BaseDatos.Transaccion(v_conexion,
+					"create function sin_signo(p_corto int, p_entero bigint, p_largo numeric, p_opcional smallint) " +
+					"returns table(corto int, entero bigint, largo numeric, opcional smallint) language sql as $$ select p_corto, p_entero, p_largo, p_opcional $$");
+
+				var v_fila = v_sinSigno(v_transaccion, ushort.MaxValue, uint.MaxValue, ulong.MaxValue, -5).Single();
+				v_transaccion.Rollback();
+
+				Assert.Equal(ushort.MaxValue, v_fila.Corto);
+				Assert.Equal(uint.MaxValue, v_fila.Entero);
+				Assert.Equal(ulong.MaxValue, v_fila.Largo);
+				Assert.Equal((short) -5, v_fila.Opcional);
+			}
+		}
+
 		[Nombre("eco")]
 		public delegate string Eco(IDbTransaction p_transaccion, [Size(StringLength = 3)] string p_texto);
 

@@ -26,12 +26,12 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 						"select @p_texto as texto, @p_fecha as fecha, @p_importe * 2 as importe, coalesce(@p_opcional, -1) as opcional");
 				var v_transaccion = BaseDatos.Transaccion(v_conexion);
 
-				var v_filas = v_consulta(v_transaccion, "O'Brien", new DateTime(2026, 12, 10), 1.25m, null).ToList();
+				var v_filas = v_consulta(v_transaccion, "O'Brien", new DateTime(2026, 12, 10, 8, 30, 0), 1.25m, null).ToList();
 				v_transaccion.Rollback();
 
 				var v_fila = Assert.Single(v_filas);
 				Assert.Equal("O'Brien", v_fila.Texto);
-				Assert.Equal(new DateTime(2026, 12, 10), v_fila.Fecha);
+				Assert.Equal(new DateTime(2026, 12, 10, 8, 30, 0), v_fila.Fecha);
 				Assert.Equal(2.5m, v_fila.Importe);
 				Assert.Equal(-1, v_fila.Opcional);
 			}

@@ -43,7 +43,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OleDb.Descriptores
         /// <returns>Sentencia de inicialización de las propiedades específicas del tipo.</returns>
         public ISentencia InicializacionParametroBd(Variable p_parametroBd, IDecorable p_decorable)
         {
-            return DescriptorTipoNumerico.InicializacionParametroBd(p_parametroBd, p_decorable, DbType.UInt16);
+            return DescriptorTipoNumerico.InicializacionParametroBd(p_parametroBd, p_decorable, DbType.Int16);
         }
 
         /// <summary>
