@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -48,13 +49,13 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 
 		static String EscapaValorNumerico<T>(T? p_numerico) where T:struct {
 			if (p_numerico.HasValue)
-				return String.Format("{0}", p_numerico);
+				return String.Format(CultureInfo.InvariantCulture, "{0}", p_numerico);
 			else
 				return "null";
 		}
 
 		static String EscapaValorNumerico<T>(T p_numerico) where T: struct {
-			return String.Format("{0}", p_numerico);
+			return String.Format(CultureInfo.InvariantCulture, "{0}", p_numerico);
 		}
 
 		static Delegate CrearSql<TResultado>(IDbConnection p_conexion, Delegate p_sql, Type p_tipoDelegado, Config p_config) {

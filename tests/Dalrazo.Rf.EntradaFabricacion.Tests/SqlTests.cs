@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -16,9 +17,12 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 			int Opcional { get; }
 		}
 
-		[Fact]
-		public void FilasTipadas_ConLosArgumentosComoLiterales()
+		[Theory]
+		[InlineData("")]
+		[InlineData("de-DE")]	// coma decimal: los literales no dependen de la cultura
+		public void FilasTipadas_ConLosArgumentosComoLiterales(string p_cultura)
 		{
+			CultureInfo.CurrentCulture = new CultureInfo(p_cultura);
 			using (var v_conexion = BaseDatos.Conexion())
 			{
 				var v_consulta = Funcion.CrearSql<IEnumerable<IFila>, string, DateTime, decimal, int?>(v_conexion,

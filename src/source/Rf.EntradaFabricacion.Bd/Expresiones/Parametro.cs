@@ -95,7 +95,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
 
         public void ObtenerDireccion(ILGenerator p_codigo)
         {
-            if (DeEntradaSalida) 
+            if (!DeEntrada)
                 p_codigo.Emit(OpCodes.Ldarg, Posicion);
             else
                 p_codigo.Emit(OpCodes.Ldarga, Posicion);

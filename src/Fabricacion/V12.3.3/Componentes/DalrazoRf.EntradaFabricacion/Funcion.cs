@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Dalrazo.Rf.EntradaFabricacion.Bd;
 using Dalrazo.Rf.EntradaFabricacion.Bd.OleDb.Descriptores;
@@ -59,7 +60,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 
             cache = new ConcurrentDictionary<ClaveCache, Delegate>();
 
-            Func<Type, Func<Object, string>> v_literal = p_tipo => p => p == null ? "null" : String.Format(tiposOleDb[p_tipo].FormatoLiteral, p);
+            Func<Type, Func<Object, string>> v_literal = p_tipo => p => p == null ? "null" : String.Format(CultureInfo.InvariantCulture, tiposOleDb[p_tipo].FormatoLiteral, p);
             escapaValorSql = new Dictionary<Type, Func<Object, string>> {
                 { typeof(short), p => EscapaValorNumerico((short) p) },
                 { typeof(short?), p => EscapaValorNumerico((short?) p) },

@@ -44,9 +44,9 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Sentencias
 			// Generar la estructura para el valor que devuelve el proveedor.
 			// (No usar valor, inicializar estructura sin utilizarla.)
 			p_codigo.Emit(OpCodes.Pop);
-			LocalBuilder variable = p_codigo.DeclareLocal(typeof(T));
+			LocalBuilder variable = p_codigo.DeclareLocal(typeof(Nullable<T>));
 			p_codigo.Emit(OpCodes.Ldloca, variable);
-			p_codigo.Emit(OpCodes.Initobj, typeof(T));
+			p_codigo.Emit(OpCodes.Initobj, typeof(Nullable<T>));
 
 			// Devolver el valor de la estructura generada en lugar del valor del proveedor.
 			p_codigo.Emit(OpCodes.Ldloc, variable);
@@ -58,13 +58,13 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Sentencias
 			// Llamar al método de conversión.
 			p_codigo.Emit(OpCodes.Call, this.metodo);
 
-			// Etiqueta del fin.
-			p_codigo.MarkLabel(etiquetaFin);
-
 			// Construir el valor definitivo a partir del valor obtenido de la BD.
 			ConstructorInfo constructor =
 				typeof(Nullable<T>).GetConstructor(new Type[] { typeof(T) });
 			p_codigo.Emit(OpCodes.Newobj, constructor);
+
+			// Etiqueta del fin.
+			p_codigo.MarkLabel(etiquetaFin);
 		}
 	}
 }
