@@ -25,8 +25,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
                 throw new InvalidOperationException();
             builder = p_codigo.DeclareLocal(Tipo);
             p_codigo.Emit(OpCodes.Stloc, builder);
-            Variable variable = new Variable(builder);
-            return variable;
+            return new Variable(builder);
         }
 
         private LocalBuilder builder;

@@ -38,8 +38,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
 
         public static IExpresion ComoValorNet(this IExpresion p_valorBd, IDescriptorTipo p_descriptor)
         {
-            IExpresion nuevo = p_descriptor.ComoValorNet(p_valorBd);
-            return nuevo;
+            return p_descriptor.ComoValorNet(p_valorBd);
         }
 
         public static ValorIgual Igual(IExpresion p_primero, IExpresion p_segundo)
@@ -54,21 +53,17 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
 
         public static ValorInstanciaConstructor Instancia(Constructor p_constructor, params IExpresion[] p_parametros)
         {
-            var parameterTypes = p_parametros == null ? System.Type.EmptyTypes : p_parametros.Select(p_valor => p_valor.Tipo).ToArray();
             return new ValorInstanciaConstructor(p_parametros, p_constructor);
         }
 
         public static ValorInstanciaTipo Instancia(System.Type p_tipo, params IExpresion[] p_parametros)
         {
-            var parameterTypes = p_parametros == null ? System.Type.EmptyTypes : p_parametros.Select(p_valor => p_valor.Tipo).ToArray();
-            ConstructorInfo constructor = p_tipo.GetConstructor(parameterTypes);
             return new ValorInstanciaTipo(p_parametros, p_tipo);
         }
 
         public static ValorLlamada Llamada(string p_nombre, System.Type p_tipo, params IExpresion[] p_parametros)
         {
-            ValorLlamada llamada = Llamada(null, p_nombre, p_tipo, p_parametros);
-            return llamada;
+            return Llamada(null, p_nombre, p_tipo, p_parametros);
 
         }
         public static ValorLlamada Llamada(this IExpresion p_enlace, string p_nombre, System.Type p_tipo, params IExpresion[] p_parametros)
@@ -96,12 +91,11 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
                 tipo = p_info.ParameterType.GetElementType();
             else
                 tipo = p_info.ParameterType;
-            var res = new Parametro(p_nuevaPosicion, p_info.Name, tipo,
+            return new Parametro(p_nuevaPosicion, p_info.Name, tipo,
              p_info.IsDefined(typeof(OutAttribute), false) ? Direccion.Salida
              : p_info.ParameterType.IsByRef ? Direccion.InOut
              : Direccion.Entrada,
              new FachadaICustomAttributeProvider(p_info));
-            return res;
         }
 
         public static Parametro Parametro(int p_posicion, string p_nombre, System.Type p_tipo, Direccion p_direccion, IDecorable p_atributos)

@@ -88,9 +88,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
 
         public T ObtenerAtributo<T>()
         {
-            T atributo = atributos.ObtenerAtributo<T>();
-
-            return atributo;
+            return atributos.ObtenerAtributo<T>();
         }
 
         public void ObtenerDireccion(ILGenerator p_codigo)

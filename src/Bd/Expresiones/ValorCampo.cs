@@ -18,20 +18,20 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
         public void Obtener(ILGenerator p_codigo)
         {
             enlace.ObtenerDireccion(p_codigo);
-            p_codigo.Emit(OpCodes.Ldfld, (FieldInfo)campo.builder);
+            p_codigo.Emit(OpCodes.Ldfld, campo.builder);
         }
 
         public void Establecer(IExpresion p_valor, ILGenerator p_codigo)
         {
             enlace.ObtenerDireccion(p_codigo);
             p_valor.Obtener(p_codigo);
-            p_codigo.Emit(OpCodes.Stfld, (FieldInfo)campo.builder);
+            p_codigo.Emit(OpCodes.Stfld, campo.builder);
         }
 
         public void ObtenerDireccion(ILGenerator p_codigo)
         {
             enlace.Obtener(p_codigo);
-            p_codigo.Emit(OpCodes.Ldflda, (FieldInfo)campo.builder);
+            p_codigo.Emit(OpCodes.Ldflda, campo.builder);
         }
 
         private IDireccionable enlace;

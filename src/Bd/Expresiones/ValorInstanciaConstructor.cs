@@ -18,7 +18,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
         {
             foreach (var parametro in parametros)
                 parametro.Obtener(p_codigo);
-            p_codigo.Emit(OpCodes.Newobj, (ConstructorInfo)constructor.builder);
+            p_codigo.Emit(OpCodes.Newobj, constructor.builder);
         }
 
         private IExpresion[] parametros;
