@@ -44,8 +44,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Sentencias
 
 			// Construir sentencia para representar el bloque de atrapado
 			// y devolverla como resultado.
-			Catch bloque = new Catch(excepcion, cuerpo);
-			return bloque;
+			return new Catch(excepcion, cuerpo);
 		}
 
 		/// <summary>Construye una sentencia para convertir un valor de la BD.</summary>
@@ -154,14 +153,11 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Sentencias
 		public static ISentencia Luego(this ISentencia p_primera, System.Collections.Generic.IEnumerable<ISentencia> p_continuacion)
 		{
 			// Obtener la unión de todas las sentencias.
-			ISentencia sentencias = Enumerable
+			return Enumerable
 				.Empty<ISentencia>()
 				.DefaultIfEmpty(p_primera)
 				.Concat(p_continuacion)
 				.Aggregate((a, b) => a.Luego(b));
-
-			// Devolver resultado.
-			return sentencias;
 		}
 
 		/// <summary>Sentencia condicional que se genera si se cumple cierta condición.</summary>
