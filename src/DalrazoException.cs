@@ -82,8 +82,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 
 
 			// Devolver la excepción final construida
-			var result = new DalrazoException(mensaje, p_funcion);
-			return result;
+			return new DalrazoException(mensaje, p_funcion);
 		}
 
 #endregion

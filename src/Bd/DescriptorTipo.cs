@@ -9,8 +9,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd
 		public static ISentencia InicializacionParametroBd(this IDescriptorTipo p_descriptor, Variable p_parametroBd, ICustomAttributeProvider p_atributos)
 		{
 			var fachada = new FachadaICustomAttributeProvider(p_atributos);
-			ISentencia resultado =  p_descriptor.InicializacionParametroBd(p_parametroBd, fachada);
-			return resultado;
+			return p_descriptor.InicializacionParametroBd(p_parametroBd, fachada);
 		}
 	}
 }

@@ -15,8 +15,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd
 
 		public T ObtenerAtributo<T>()
 		{
-			object resultado = atributos.GetCustomAttributes(typeof(T), false).SingleOrDefault();
-			return (T)resultado;
+			return (T)atributos.GetCustomAttributes(typeof(T), false).SingleOrDefault();
 		}
 	}
 }

@@ -21,8 +21,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd
 
 		public T ObtenerAtributo<T>()
 		{
-			var resultado = (T)info.GetCustomAttributes(typeof(T), false).SingleOrDefault();
-			return resultado;
+			return (T)info.GetCustomAttributes(typeof(T), false).SingleOrDefault();
 		}
 
 		public DynamicMethod Generar()
@@ -54,8 +53,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd
 
 		public Delegate GenerarDelegado(Type p_tipo)
 		{
-			Delegate resultado = Generar().CreateDelegate(p_tipo);
-			return resultado;
+			return Generar().CreateDelegate(p_tipo);
 		}
 	}
 }
