@@ -1,4 +1,3 @@
-using Dalrazo.Rf.EntradaFabricacion.Bd.OleDb;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

@@ -2,7 +2,6 @@ using Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones;
 using Dalrazo.Rf.EntradaFabricacion.Bd.Sentencias;
 using System;
 using System.Data;
-using Convert = System.Convert;
 
 namespace Dalrazo.Rf.EntradaFabricacion.Bd.OleDb.Descriptores
 {
