@@ -39,8 +39,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OleDb
                                                                p_config)
                                        : CrearMetodoNonQuery(p_tipos, v_nombreFuncion, v_especificacionMetodo,
                                                              v_parametros, p_config);
-            var v_resultado = v_metodoDinamico.GenerarDelegado(p_tipoDelegado);
-            return v_resultado;
+            return v_metodoDinamico.GenerarDelegado(p_tipoDelegado);
         }
 
         public static Func<Delegate, Type, Config, Delegate> CrearFactoriaSql(IDictionary<Type, IDescriptorTipo> p_tipos,
@@ -67,8 +66,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OleDb
         private static IDescriptorTipo ObtenerDescriptor(IDictionary<Type, IDescriptorTipo> p_tipos, Type p_tipo)
         {
             var v_tipo = p_tipo.IsByRef ? p_tipo.GetElementType() : p_tipo;
-            var v_descriptor = p_tipos[v_tipo];
-            return v_descriptor;
+            return p_tipos[v_tipo];
         }
 
         #region Results
@@ -397,7 +395,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OleDb
                                                                                                                                          p_campo.Nombre,
                                                                                                                                          p_campo.Tipo,
                                                                                                                                          Direccion.Entrada,
-                                                                                                                                         (IDecorable) null),
+                                                                                                                                         null),
                                                                                                                  Campo = Expresion.Campo(p_this, p_campo)
                                                                                                              })
                                                                               .Select(p_par => Sentencia.Asignacion(p_par.Campo, p_par.Parametro)))
