@@ -32,9 +32,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 				CrearMetodoEnumerable (p_tipos, v_nombreFuncion, p_tipoDelegado, v_metodoBase, v_tipoResultado, v_parametros, p_config) :
 				CrearMetodoNonQuery (p_tipos, v_nombreFuncion, v_metodoBase, v_parametros, p_config));
 			
-			var	v_resultado	= v_metodo.GenerarDelegado (p_tipoDelegado);
-				
-			return v_resultado;
+			return v_metodo.GenerarDelegado (p_tipoDelegado);
 		}
 		
 		public static Func<Delegate, Type, Config, Delegate>	CrearFactoriaSql (IDictionary<Type, IDescriptorTipo> p_tipos, string p_tipoConexion)
@@ -53,9 +51,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 				CrearMetodoEnumerableSql (p_tipos, p_tipoDelegado, v_metodoBase, v_tipoResultado, v_parametros, p_config) :
 				throw new NotImplementedException ());
 			
-			var	v_resultado	= v_metodo.GenerarDelegado (p_tipoDelegado);
-			
-			return v_resultado;
+			return v_metodo.GenerarDelegado (p_tipoDelegado);
 		}
 		
 		private static IDescriptorTipo	ObtenerDescriptor (IDictionary<Type, IDescriptorTipo> p_tipos, Type p_tipo)
@@ -63,8 +59,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 			if (p_tipo.IsByRef)
 				p_tipo = p_tipo.GetElementType ();
 			
-			var	v_descriptor	= p_tipos [p_tipo];
-			return v_descriptor;
+			return p_tipos [p_tipo];
 		}
 		
 		private static MetodoDinamico	CrearMetodoEnumerable (IDictionary<Type, IDescriptorTipo> p_tipos, string p_nombreFuncion, Type p_tipoDelegado, MethodInfo p_especificacionMetodo, Type p_tipoResultado, ParameterInfo [] p_parametros, Config p_config)
@@ -84,9 +79,8 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 						
 						v_metodoDinamico	                   = new MetodoDinamico (p_especificacionMetodo, p_this =>
 						{
-							var	v_resultado	= Sentencia.Return (
+							return Sentencia.Return (
 								Expresion.Instancia (p_tipoEnumerador, v_parametros));
-							return v_resultado;
 						});
 					}
 				)
@@ -346,7 +340,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 
 				var	v_lectura	= Sentencia.Luego (
 					Sentencia.Luego (
-						(ISentencia) Sentencia.Si (v_comparacionFase0,
+						Sentencia.Si (v_comparacionFase0,
 							Sentencia.Luego (
 								Sentencia.LuegoSi (v_cabecera, p_config.Traza,
 									() => Sentencia.Llamada ("WriteLine", typeof (Trace), Expresion.Texto (String.Format ("    {0}", v_propiedades.Select ((propertyInfo, index) => new string ('-', propertyInfo.Name.Length)).Aggregate ((a, b) => a + "\t" + b))))
@@ -370,7 +364,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 					)
 				);
 
-				var	v_resultado_	= Sentencia.Luego (
+				return Sentencia.Luego (
 					Sentencia.Luego (
 						Sentencia.LuegoSi (v_lectura, p_config.Traza,
 							() => Sentencia.Llamada ("WriteLine", typeof (Trace),
@@ -385,7 +379,6 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 					),
 					Sentencia.Return (Expresion.Entero (1))
 				);
-				return v_resultado_;
 			}));
 		}
 
@@ -403,7 +396,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 				p_this => Sentencia.Luego (
 					Sentencia.Luego (
 						Sentencia.Nop (),
-						v_campos.Select ((p_campo, p_indice) => new {Parametro = Expresion.Parametro (p_indice + 1, p_campo.Nombre, p_campo.Tipo, Direccion.Entrada, (IDecorable) null), Campo = Expresion.Campo (p_this, p_campo)}).Select (p_par => Sentencia.Asignacion (p_par.Campo, p_par.Parametro))
+						v_campos.Select ((p_campo, p_indice) => new {Parametro = Expresion.Parametro (p_indice + 1, p_campo.Nombre, p_campo.Tipo, Direccion.Entrada, null), Campo = Expresion.Campo (p_this, p_campo)}).Select (p_par => Sentencia.Asignacion (p_par.Campo, p_par.Parametro))
 					),
 					Sentencia.Return ()
 				)
@@ -439,9 +432,8 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 						
 						v_metodoDinamico	                   = new MetodoDinamico (p_especificacionMetodo, p_this =>
 						{
-							var	v_resultado	= Sentencia.Return (
+							return Sentencia.Return (
 								Expresion.Instancia (p_tipoEnumerador, v_parametros));
-							return v_resultado;
 						});
 					}
 				)
@@ -651,7 +643,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 
 				var	v_lectura	= Sentencia.Luego (
 					Sentencia.Luego (
-						(ISentencia) Sentencia.Si (Expresion.Igual (Expresion.Campo (p_this, p_estado), Expresion.Entero (0)),
+						Sentencia.Si (Expresion.Igual (Expresion.Campo (p_this, p_estado), Expresion.Entero (0)),
 							Sentencia.Luego (
 								Sentencia.Luego (
 									Sentencia.Luego (
@@ -683,7 +675,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 					)
 				);
 
-				var	v_resultado_	= Sentencia.Luego (
+				return Sentencia.Luego (
 					Sentencia.LuegoSi (
 						Sentencia.LuegoSi (
 							Sentencia.Luego (
@@ -713,7 +705,6 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 					),
 					Sentencia.Return (Expresion.Entero (1))
 				);
-				return v_resultado_;
 			}));
 		}
 
@@ -754,7 +745,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 												String.Format (p_parametro.Descriptor.FormatoLiteral, "{" + p_indice.ToString () + "}")
 											)).Aggregate ((a, b) => a + ", " + b))),
 										Expresion.Array <object> (v_parametros.Select (
-											p_parametro => (p_parametro.Parametro.DeEntrada || p_parametro.Parametro.DeEntradaSalida ? p_parametro.Descriptor.ComoValorBd (p_parametro.Parametro) : (IExpresion) Expresion.Nulo)).ToArray ()
+											p_parametro => (p_parametro.Parametro.DeEntrada || p_parametro.Parametro.DeEntradaSalida ? p_parametro.Descriptor.ComoValorBd (p_parametro.Parametro) : Expresion.Nulo)).ToArray ()
 										)
 									)
 								)
@@ -845,7 +836,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 						!p_metodo.ReturnType.Equals (typeof (void)), 
 						() => Sentencia.Asignacion (v_resultado, Expresion.ComoValorNet (Expresion.Propiedad (v_parametroResultado, "Value", typeof (IDataParameter)), v_descriptorResultado))
 					),
-					(ISentencia) Sentencia.Catch <Exception> (p_excepcion =>
+					Sentencia.Catch <Exception> (p_excepcion =>
 						Sentencia.Luego (
 							Sentencia.Luego (
 								Sentencia.Llamada (v_comando, "Dispose", typeof (System.IDisposable)),
@@ -856,7 +847,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 					)
 				);
 
-				var	v_resultado_	= Sentencia.Luego (
+				return Sentencia.Luego (
 					Sentencia.LuegoSi (
 						Sentencia.LuegoSi (
 							Sentencia.Luego (
@@ -905,7 +896,6 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 					),
 					Sentencia.Return (v_resultado)
 				);
-				return v_resultado_;
 			});
 			
 			return v_metodoDinamico;
@@ -913,13 +903,11 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 		
 		private static ParameterDirection	ObtenerDireccionParametroBd (IParametro p_parametro)
 		{
-			var	v_resultado	= (p_parametro.Direccion == Direccion.Entrada ?
+			return (p_parametro.Direccion == Direccion.Entrada ?
 				ParameterDirection.Input :
 				p_parametro.Direccion == Direccion.Salida ?
 					ParameterDirection.Output :
 					ParameterDirection.InputOutput);
-			
-			return v_resultado;
 		}
 	}
 }
