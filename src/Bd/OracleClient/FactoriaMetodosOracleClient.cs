@@ -273,7 +273,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 															),
 															Sentencia.Asignacion (Expresion.Propiedad (v_comando, "Transaction", typeof (IDbCommand)), v_transaccion)
 														),
-														Sentencia.Asignacion (Expresion.Propiedad (v_comando, "CommandType", typeof (IDbCommand)), Expresion.Entero (4))
+														Sentencia.Asignacion (Expresion.Propiedad (v_comando, "CommandType", typeof (IDbCommand)), Expresion.Entero ((int) CommandType.StoredProcedure))
 													),
 													Sentencia.Asignacion (Expresion.Propiedad (v_comando, "CommandText", typeof (IDbCommand)), Expresion.Texto (p_nombreFuncion))
 												),
@@ -292,9 +292,9 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 										),
 										Sentencia.Asignacion (v_parametroDataReader, Expresion.Llamada (v_comando, "CreateParameter", typeof (IDbCommand)))
 									),
-									Sentencia.Asignacion (Expresion.Propiedad (v_parametroDataReader, "OracleDbType", Type.GetType ("Oracle.ManagedDataAccess.Client.OracleParameter,Oracle.ManagedDataAccess")), Expresion.Entero (121))
+									Sentencia.Asignacion (Expresion.Propiedad (v_parametroDataReader, "OracleDbType", Type.GetType ("Oracle.ManagedDataAccess.Client.OracleParameter,Oracle.ManagedDataAccess")), Expresion.Entero ((int) Oracle.ManagedDataAccess.Client.OracleDbType.RefCursor))
 								),
-								Sentencia.Asignacion (Expresion.Propiedad (v_parametroDataReader, "Direction", typeof (IDataParameter)), Expresion.Entero (2))
+								Sentencia.Asignacion (Expresion.Propiedad (v_parametroDataReader, "Direction", typeof (IDataParameter)), Expresion.Entero ((int) ParameterDirection.Output))
 							),
 							Sentencia.Llamada (v_coleccionParametros, "Add", typeof (System.Collections.IList), v_parametroDataReader)
 						),
@@ -604,7 +604,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 													),
 													Sentencia.Asignacion (Expresion.Propiedad (v_comando, "Transaction", typeof (IDbCommand)), v_transaccion)
 												),
-												Sentencia.Asignacion (Expresion.Propiedad (v_comando, "CommandType", typeof (IDbCommand)), Expresion.Entero (1))
+												Sentencia.Asignacion (Expresion.Propiedad (v_comando, "CommandType", typeof (IDbCommand)), Expresion.Entero ((int) CommandType.Text))
 											),
 											Sentencia.Asignacion (Expresion.Propiedad (v_comando, "CommandText", typeof (IDbCommand)), v_sql)
 										),
@@ -768,7 +768,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 									Sentencia.Asignacion (Expresion.Propiedad (v_comando, "Connection", typeof (IDbCommand)), Expresion.Propiedad (v_transaccion, "Connection", typeof (IDbTransaction))),
 									Sentencia.Asignacion (Expresion.Propiedad (v_comando, "Transaction", typeof (IDbCommand)), v_transaccion)
 								),
-								Sentencia.Asignacion (Expresion.Propiedad (v_comando, "CommandType", typeof (IDbCommand)), Expresion.Entero (4))
+								Sentencia.Asignacion (Expresion.Propiedad (v_comando, "CommandType", typeof (IDbCommand)), Expresion.Entero ((int) CommandType.StoredProcedure))
 							),
 							Sentencia.Asignacion (Expresion.Propiedad (v_comando, "CommandText", typeof (IDbCommand)), Expresion.Texto (p_nombreFuncion))
 						),
@@ -783,7 +783,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 							),
 							DescriptorTipo.InicializacionParametroBd (v_descriptorResultado, v_parametroResultado, p_metodo.ReturnParameter)
 						),
-						Sentencia.Asignacion (Expresion.Propiedad (v_parametroResultado, "Direction", typeof (IDataParameter)), Expresion.Entero (6))
+						Sentencia.Asignacion (Expresion.Propiedad (v_parametroResultado, "Direction", typeof (IDataParameter)), Expresion.Entero ((int) ParameterDirection.ReturnValue))
 					)
 				);
 
