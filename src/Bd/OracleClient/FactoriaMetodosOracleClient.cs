@@ -118,7 +118,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 			var	v_comando	= v_enumerador.DefinirCampo ("command_", typeof (IDbCommand), FieldAttributes.Private);
 			var	v_oracleRefCursor	= v_enumerador.DefinirCampo ("oracleRefCursor_", Type.GetType ("Oracle.ManagedDataAccess.Types.OracleRefCursor,Oracle.ManagedDataAccess"), FieldAttributes.Private);
 			var	v_dataReader	= v_enumerador.DefinirCampo ("dataReader_", typeof (IDataReader), FieldAttributes.Private);
-			var	v_constructor	= new Constructor (MethodAttributes.Family | MethodAttributes.FamANDAssem | MethodAttributes.HideBySig, CallingConventions.Standard, v_enumerador.builder,
+			var	v_constructor	= new Constructor (MethodAttributes.Public | MethodAttributes.HideBySig, CallingConventions.Standard, v_enumerador.builder,
 				p_parametros.Select (p_parametro => p_parametro.ParameterType).ToArray (),
 				p_this => Sentencia.Luego
 				(
@@ -150,12 +150,12 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 			v_enumerador.Insertar (v_constructor);
 			
 			v_enumerador.Insertar (new Propiedad ("Current", System.Reflection.PropertyAttributes.None,
-				new Metodo ("get_Current", MethodAttributes.Private | MethodAttributes.Virtual | MethodAttributes.SpecialName | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask, typeof (System.Object), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+				new Metodo ("get_Current", MethodAttributes.Private | MethodAttributes.Virtual | MethodAttributes.SpecialName | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.NewSlot, typeof (System.Object), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 					Sentencia.Return (Expresion.Campo (p_this, v_current))
 				).Sobrecarga (typeof (System.Collections.IEnumerator).GetProperty ("Current").GetGetMethod ())
 			));
 
-			v_enumerador.Insertar (new Metodo ("Reset", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.Final, typeof (void), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+			v_enumerador.Insertar (new Metodo ("Reset", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.NewSlot | MethodAttributes.Final, typeof (void), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 				Sentencia.Luego (
 					Sentencia.Throw (Expresion.Instancia (typeof (NotSupportedException))),
 					Sentencia.Return ()
@@ -163,26 +163,26 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 			));
 			
 			v_enumerador.Insertar (new Propiedad ("Current", System.Reflection.PropertyAttributes.None,
-				new Metodo ("get_Current", MethodAttributes.Private | MethodAttributes.Virtual | MethodAttributes.SpecialName | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask, v_tipoResultado0, DefinicionParametroMetodo.ParametrosVacios, p_this =>
+				new Metodo ("get_Current", MethodAttributes.Private | MethodAttributes.Virtual | MethodAttributes.SpecialName | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.NewSlot, v_tipoResultado0, DefinicionParametroMetodo.ParametrosVacios, p_this =>
 					Sentencia.Return (Expresion.Campo (p_this, v_current))
 				).Sobrecarga (v_tipoIEnumeradorGenerico.GetProperty ("Current").GetGetMethod ())
 			));
 			
 			CrearMetodo__IEnumerator_MoveNext (p_tipos, p_nombreFuncion, p_tipoResultado, p_parametros, p_tipoElemento, v_enumerador, v_campos, v_estado, v_current, v_comando, v_oracleRefCursor, v_dataReader, p_config);
 			
-			v_enumerador.Insertar (new Metodo ("GetEnumerator", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.Final, typeof (System.Collections.IEnumerator), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+			v_enumerador.Insertar (new Metodo ("GetEnumerator", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.NewSlot | MethodAttributes.Final, typeof (System.Collections.IEnumerator), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 				Sentencia.Luego (
 					Sentencia.Throw (Expresion.Instancia (typeof (NotSupportedException))),
 					Sentencia.Return ()
 				)
 			));
-			v_enumerador.Insertar (new Metodo ("GetEnumerator", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.Final, v_tipoIEnumeradorGenerico, DefinicionParametroMetodo.ParametrosVacios, p_this =>
+			v_enumerador.Insertar (new Metodo ("GetEnumerator", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.NewSlot | MethodAttributes.Final, v_tipoIEnumeradorGenerico, DefinicionParametroMetodo.ParametrosVacios, p_this =>
 				Sentencia.Return (
 					Expresion.Instancia (v_constructor, v_campos.Select (p_campo => Expresion.Campo (p_this, p_campo)).ToArray ())
 				)
 			).Sobrecarga (v_tipoIEnumerableGenerico.GetMethod ("GetEnumerator")));
 
-			v_enumerador.Insertar (new Metodo ("Dispose", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask, typeof (void), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+			v_enumerador.Insertar (new Metodo ("Dispose", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.NewSlot, typeof (void), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 				Sentencia.Luego (
 					Sentencia.Luego (
 						Sentencia.Luego (
@@ -249,7 +249,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 
 			var	v_resultado	= new Variable (typeof (bool));
 			
-			p_enumerador.Insertar (new Metodo ("MoveNext", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.Final, typeof (bool), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+			p_enumerador.Insertar (new Metodo ("MoveNext", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.NewSlot | MethodAttributes.Final, typeof (bool), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 			{
 				var	v_comparacionFase0	= Expresion.Igual (Expresion.Campo (p_this, p_estado), Expresion.Entero (0));
 
@@ -391,7 +391,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 
 			var	v_campos	= v_propiedades.Select (p_propiedad => v_tipo.DefinirCampo ("_" + p_propiedad.Name, p_propiedad.PropertyType, FieldAttributes.Private)).ToArray ();
 			
-			v_tipo.Insertar (new Constructor (MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.HideBySig | MethodAttributes.SpecialName | MethodAttributes.RTSpecialName, CallingConventions.HasThis, v_tipo.builder,
+			v_tipo.Insertar (new Constructor (MethodAttributes.Public | MethodAttributes.HideBySig | MethodAttributes.SpecialName | MethodAttributes.RTSpecialName, CallingConventions.HasThis, v_tipo.builder,
 				v_propiedades.Select (p_propiedad => p_propiedad.PropertyType).ToArray (),
 				p_this => Sentencia.Luego (
 					Sentencia.Luego (
@@ -404,7 +404,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 
 			v_tipo.Insertar (v_propiedades.Zip (v_campos, (p_info, p_campo) => new {Nombre = p_info.Name, Campo = p_campo})
 				.Select (p_par => new Propiedad (p_par.Nombre, System.Reflection.PropertyAttributes.None,
-				new Metodo ("get_" + p_par.Nombre, MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.SpecialName, p_par.Campo.Tipo, DefinicionParametroMetodo.ParametrosVacios, p_this =>
+				new Metodo ("get_" + p_par.Nombre, MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.NewSlot | MethodAttributes.SpecialName, p_par.Campo.Tipo, DefinicionParametroMetodo.ParametrosVacios, p_this =>
 					Sentencia.Return (Expresion.Campo (p_this, p_par.Campo))
 				)))
 			);
@@ -470,7 +470,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 			
 			var	v_comando	= v_enumerador.DefinirCampo ("command_", typeof (IDbCommand), FieldAttributes.Private);
 			var	v_dataReader	= v_enumerador.DefinirCampo ("dataReader_", typeof (IDataReader), FieldAttributes.Private);
-			var	v_constructor	= new Constructor (MethodAttributes.Family | MethodAttributes.FamANDAssem | MethodAttributes.HideBySig, CallingConventions.Standard, v_enumerador.builder,
+			var	v_constructor	= new Constructor (MethodAttributes.Public | MethodAttributes.HideBySig, CallingConventions.Standard, v_enumerador.builder,
 				p_parametros.Select (p_parametro => p_parametro.ParameterType).ToArray (),
 				p_this => Sentencia.Luego
 				(
@@ -498,12 +498,12 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 			v_enumerador.Insertar (v_constructor);
 			
 			v_enumerador.Insertar (new Propiedad ("Current", System.Reflection.PropertyAttributes.None,
-				new Metodo ("get_Current", MethodAttributes.Private | MethodAttributes.Virtual | MethodAttributes.SpecialName | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask, typeof (System.Object), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+				new Metodo ("get_Current", MethodAttributes.Private | MethodAttributes.Virtual | MethodAttributes.SpecialName | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.NewSlot, typeof (System.Object), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 					Sentencia.Return (Expresion.Campo (p_this, v_current))
 				).Sobrecarga (typeof (System.Collections.IEnumerator).GetProperty ("Current").GetGetMethod ())
 			));
 
-			v_enumerador.Insertar (new Metodo ("Reset", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.Final, typeof (void), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+			v_enumerador.Insertar (new Metodo ("Reset", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.NewSlot | MethodAttributes.Final, typeof (void), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 				Sentencia.Luego (
 					Sentencia.Throw (Expresion.Instancia (typeof (NotSupportedException))),
 					Sentencia.Return ()
@@ -511,26 +511,26 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 			));
 
 			v_enumerador.Insertar (new Propiedad ("Current", System.Reflection.PropertyAttributes.None,
-				new Metodo ("get_Current", MethodAttributes.Private | MethodAttributes.Virtual | MethodAttributes.SpecialName | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask, v_tipoResultado0, DefinicionParametroMetodo.ParametrosVacios, p_this =>
+				new Metodo ("get_Current", MethodAttributes.Private | MethodAttributes.Virtual | MethodAttributes.SpecialName | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.NewSlot, v_tipoResultado0, DefinicionParametroMetodo.ParametrosVacios, p_this =>
 					Sentencia.Return (Expresion.Campo (p_this, v_current))
 				).Sobrecarga (v_tipoIEnumeradorGenerico.GetProperty ("Current").GetGetMethod ())
 			));
 			
 			CrearMetodo__IEnumerator_MoveNextSql (p_tipos, p_nombreFuncion, p_tipoResultado, p_parametros, p_tipoElemento, v_enumerador, v_campos, v_estado, v_current, v_comando, v_dataReader);
 			
-			v_enumerador.Insertar (new Metodo ("GetEnumerator", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.Final, typeof (System.Collections.IEnumerator), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+			v_enumerador.Insertar (new Metodo ("GetEnumerator", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.NewSlot | MethodAttributes.Final, typeof (System.Collections.IEnumerator), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 				Sentencia.Luego (
 					Sentencia.Throw (Expresion.Instancia (typeof (NotSupportedException))),
 					Sentencia.Return ()
 				)
 			));
-			v_enumerador.Insertar (new Metodo ("GetEnumerator", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.Final, v_tipoIEnumeradorGenerico, DefinicionParametroMetodo.ParametrosVacios, p_this =>
+			v_enumerador.Insertar (new Metodo ("GetEnumerator", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.NewSlot | MethodAttributes.Final, v_tipoIEnumeradorGenerico, DefinicionParametroMetodo.ParametrosVacios, p_this =>
 				Sentencia.Return (
 					Expresion.Instancia (v_constructor, v_campos.Select (p_campo => Expresion.Campo (p_this, p_campo)).ToArray ())
 				)
 			).Sobrecarga (v_tipoIEnumerableGenerico.GetMethod ("GetEnumerator")));
 
-			v_enumerador.Insertar (new Metodo ("Dispose", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask, typeof (void), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+			v_enumerador.Insertar (new Metodo ("Dispose", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.NewSlot, typeof (void), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 				Sentencia.Luego (
 					Sentencia.Luego (
 						Sentencia.Luego (
@@ -581,7 +581,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 
 			var	v_resultado	= new Variable (typeof (bool));
 			
-			p_enumerador.Insertar (new Metodo ("MoveNext", MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.VtableLayoutMask | MethodAttributes.Final, typeof (bool), DefinicionParametroMetodo.ParametrosVacios, p_this =>
+			p_enumerador.Insertar (new Metodo ("MoveNext", MethodAttributes.Public | MethodAttributes.Virtual | MethodAttributes.HideBySig | MethodAttributes.NewSlot | MethodAttributes.Final, typeof (bool), DefinicionParametroMetodo.ParametrosVacios, p_this =>
 			{
 				var	v_preparacion	= Sentencia.LuegoSi (
 					Sentencia.LuegoSi (
