@@ -241,7 +241,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 				ParametroBd		= new Variable (typeof (IDataParameter)),
 				Descriptor		= ObtenerDescriptor (p_tipos, p_parametro.ParameterType)
 			}).ToArray ();
-			var	v_propiedades_	= v_propiedades.Select ((p_propiedad, p_indice) => new
+			var	v_propiedadesBd	= v_propiedades.Select ((p_propiedad, p_indice) => new
 			{
 				Descriptor		= ObtenerDescriptor (p_tipos, p_propiedad.PropertyType),
 				Posicion		= p_indice
@@ -375,7 +375,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 								)
 							)
 						),
-						Sentencia.Asignacion (Expresion.Campo (p_this, p_current), Expresion.Instancia (p_tipoElemento, v_propiedades_.Select (p_propiedad => Expresion.ComoValorNet (Expresion.Llamada (v_dataReader, "get_Item", typeof (IDataRecord), Expresion.Entero (p_propiedad.Posicion)), p_propiedad.Descriptor)).ToArray ()))
+						Sentencia.Asignacion (Expresion.Campo (p_this, p_current), Expresion.Instancia (p_tipoElemento, v_propiedadesBd.Select (p_propiedad => Expresion.ComoValorNet (Expresion.Llamada (v_dataReader, "get_Item", typeof (IDataRecord), Expresion.Entero (p_propiedad.Posicion)), p_propiedad.Descriptor)).ToArray ()))
 					),
 					Sentencia.Return (Expresion.Entero (1))
 				);
@@ -691,13 +691,13 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
 							p_tipoResultado != typeof (IEnumerable <IProxyDataRecord>),
 							() =>
 							{
-								var	v_propiedades_	= v_propiedades.Select ((p_propiedad, p_indice) => new
+								var	v_propiedadesBd	= v_propiedades.Select ((p_propiedad, p_indice) => new
 								{
 									Descriptor		= ObtenerDescriptor (p_tipos, p_propiedad.PropertyType),
 									Posicion		= p_indice
 								}).ToArray ();
 								
-								return Sentencia.Asignacion (Expresion.Campo (p_this, p_current), Expresion.Instancia (p_tipoElemento, v_propiedades_.Select (p_propiedad => Expresion.ComoValorNet (Expresion.Llamada (v_dataReader, "get_Item", typeof (IDataRecord), Expresion.Entero (p_propiedad.Posicion)), p_propiedad.Descriptor)).ToArray ()));
+								return Sentencia.Asignacion (Expresion.Campo (p_this, p_current), Expresion.Instancia (p_tipoElemento, v_propiedadesBd.Select (p_propiedad => Expresion.ComoValorNet (Expresion.Llamada (v_dataReader, "get_Item", typeof (IDataRecord), Expresion.Entero (p_propiedad.Posicion)), p_propiedad.Descriptor)).ToArray ()));
 							}
 						),
 						p_tipoResultado == typeof (IEnumerable <IProxyDataRecord>),
