@@ -58,7 +58,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                         new object[] {p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8});
 
                     var v_funcion = (_Func<System.Data.IDbTransaction, string, 
-                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)(object)v_delegado;
+                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
                     var v_temporal = v_funcion(p_transaccion, v_sql);
 
@@ -85,7 +85,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                             v_parametros,
                             new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8 });
 
-                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)(object)v_delegado;
+                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)v_delegado;
 
                         return v_funcion(p_transaccion, v_sql);
                     };
@@ -127,7 +127,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                         new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9 });
 
                     var v_funcion = (_Func<System.Data.IDbTransaction, string,
-                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)(object)v_delegado;
+                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
                     var v_temporal = v_funcion(p_transaccion, v_sql);
 
@@ -154,7 +154,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                             v_parametros,
                             new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9 });
 
-                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)(object)v_delegado;
+                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)v_delegado;
 
                         return v_funcion(p_transaccion, v_sql);
                     };
@@ -196,7 +196,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                         new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10 });
 
                     var v_funcion = (_Func<System.Data.IDbTransaction, string,
-                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)(object)v_delegado;
+                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
                     var v_temporal = v_funcion(p_transaccion, v_sql);
 
@@ -223,7 +223,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                             v_parametros,
                             new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10 });
 
-                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)(object)v_delegado;
+                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)v_delegado;
 
                         return v_funcion(p_transaccion, v_sql);
                     };
@@ -265,7 +265,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                         new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11 });
 
                     var v_funcion = (_Func<System.Data.IDbTransaction, string,
-                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)(object)v_delegado;
+                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
                     var v_temporal = v_funcion(p_transaccion, v_sql);
 
@@ -292,7 +292,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                             v_parametros,
                             new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11 });
 
-                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)(object)v_delegado;
+                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)v_delegado;
 
                         return v_funcion(p_transaccion, v_sql);
                     };
@@ -334,7 +334,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                         new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12 });
 
                     var v_funcion = (_Func<System.Data.IDbTransaction, string,
-                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)(object)v_delegado;
+                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
                     var v_temporal = v_funcion(p_transaccion, v_sql);
 
@@ -361,7 +361,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                             v_parametros,
                             new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12 });
 
-                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)(object)v_delegado;
+                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)v_delegado;
 
                         return v_funcion(p_transaccion, v_sql);
                     };
@@ -403,7 +403,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                         new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13 });
 
                     var v_funcion = (_Func<System.Data.IDbTransaction, string,
-                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)(object)v_delegado;
+                        System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
                     var v_temporal = v_funcion(p_transaccion, v_sql);
 
@@ -430,7 +430,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
                             v_parametros,
                             new object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13 });
 
-                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)(object)v_delegado;
+                        var v_funcion = (_Func<System.Data.IDbTransaction, string, TResultado>)v_delegado;
 
                         return v_funcion(p_transaccion, v_sql);
                     };

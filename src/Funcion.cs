@@ -43,8 +43,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 				return v_factoriaMetodos(p_clave.TipoDelegado, p_config);
 			};
 
-			T v_respuesta = (T) (Object) cache.GetOrAdd(v_clave, v_factoria);
-			return (T) (Object) v_respuesta;
+			return (T) (Object) cache.GetOrAdd(v_clave, v_factoria);
 		}
 
 		static String EscapaValorNumerico<T>(T? p_numerico) where T:struct {
@@ -87,7 +86,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 				var v_delegado = CrearSql<IEnumerable<IProxyDataRecord>>(p_conexion, p_sql, typeof(_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>), p_config);
 				return p_transaccion => {
 					String v_sql = p_sql();
-					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) (Object) v_delegado;
+					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) v_delegado;
 					IEnumerable<IDataRecord> v_respuesta = v_delegadoEjecucion(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado) (Object) v_respuesta;
 				};
@@ -95,7 +94,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 				var v_delegado = CrearSql<TResultado>(p_conexion, p_sql, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
 				return p_transaccion => {
 					String v_sql = p_sql();
-					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) (Object) v_delegado;
+					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) v_delegado;
 					return v_delegadoEjecucion(p_transaccion, v_sql);
 				};
 			}
@@ -114,7 +113,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1 });
 
-					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) (Object) v_delegado;
+					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) v_delegado;
 					IEnumerable<IDataRecord> v_respuesta = v_delegadoEjecucion(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado) (Object) v_respuesta;
 				};
@@ -126,7 +125,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1 });
 
-					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) (Object) v_delegado;
+					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) v_delegado;
 					return v_delegadoEjecucion(p_transaccion, v_sql);
 				};
 			}
@@ -145,7 +144,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2 });
 
-					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) (Object) v_delegado;
+					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) v_delegado;
 					IEnumerable<IDataRecord> v_respuesta = v_delegadoEjecucion(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado) (Object) v_respuesta;
 				};
@@ -157,7 +156,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2 });
 
-					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) (Object) v_delegado;
+					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) v_delegado;
 					return v_delegadoEjecucion(p_transaccion, v_sql);
 				};
 			}
@@ -176,7 +175,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2, p_arg3);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2, p_arg3 });
 
-					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) (Object) v_delegado;
+					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) v_delegado;
 					IEnumerable<IDataRecord> v_respuesta = v_delegadoEjecucion(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado) (Object) v_respuesta;
 				};
@@ -188,7 +187,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2, p_arg3);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2, p_arg3 });
 
-					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) (Object) v_delegado;
+					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) v_delegado;
 					return v_delegadoEjecucion(p_transaccion, v_sql);
 				};
 			}
@@ -207,7 +206,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2, p_arg3, p_arg4 });
 
-					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) (Object) v_delegado;
+					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) v_delegado;
 					IEnumerable<IDataRecord> v_respuesta = v_delegadoEjecucion(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado) (Object) v_respuesta;
 				};
@@ -219,7 +218,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2, p_arg3, p_arg4 });
 
-					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) (Object) v_delegado;
+					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) v_delegado;
 					return v_delegadoEjecucion(p_transaccion, v_sql);
 				};
 			}
@@ -238,7 +237,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5 });
 
-					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) (Object) v_delegado;
+					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) v_delegado;
 					IEnumerable<IDataRecord> v_respuesta = v_delegadoEjecucion(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado) (Object) v_respuesta;
 				};
@@ -250,7 +249,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5 });
 
-					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) (Object) v_delegado;
+					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) v_delegado;
 					return v_delegadoEjecucion(p_transaccion, v_sql);
 				};
 			}
@@ -269,7 +268,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6 });
 
-					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) (Object) v_delegado;
+					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) v_delegado;
 					IEnumerable<IDataRecord> v_respuesta = v_delegadoEjecucion(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado) (Object) v_respuesta;
 				};
@@ -281,7 +280,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6 });
 
-					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) (Object) v_delegado;
+					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) v_delegado;
 					return v_delegadoEjecucion(p_transaccion, v_sql);
 				};
 			}
@@ -300,7 +299,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7 });
 
-					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) (Object) v_delegado;
+					_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>> v_delegadoEjecucion = (_Func<IDbTransaction, String, IEnumerable<IProxyDataRecord>>) v_delegado;
 					IEnumerable<IDataRecord> v_respuesta = v_delegadoEjecucion(p_transaccion, v_sql).Select(p => p.DataRecord);
 					return (TResultado) (Object) v_respuesta;
 				};
@@ -312,7 +311,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 					String v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7);
 					v_sql = ResuelveParametros(v_sql, v_parametros, new Object[] { p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7 });
 
-					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) (Object) v_delegado;
+					_Func<IDbTransaction, String, TResultado> v_delegadoEjecucion = (_Func<IDbTransaction, String, TResultado>) v_delegado;
 					return v_delegadoEjecucion(p_transaccion, v_sql);
 				};
 			}
