@@ -27,8 +27,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
 					v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
 					var v_r = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
-					var v_s = v_r.Select(p => p.DataRecord);
-					return (TResultado)(object)(v_s);
+					return (TResultado)(object)v_r.Select(p => p.DataRecord);
 				};
 			}
 
@@ -38,8 +37,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				var v_p = p_sql.Method.GetParameters();
 				var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
 				v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
-				var v_r = ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
-				return v_r;
+				return ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
 			};
 		}
 
@@ -64,8 +62,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
 					v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
 					var v_r = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
-					var v_s = v_r.Select(p => p.DataRecord);
-					return (TResultado)(object)(v_s);
+					return (TResultado)(object)v_r.Select(p => p.DataRecord);
 				};
 			}
 
@@ -75,8 +72,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				var v_p = p_sql.Method.GetParameters();
 				var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
 				v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
-				var v_r = ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
-				return v_r;
+				return ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
 			};
 		}
 
@@ -102,8 +98,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
 					v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
 					var v_r = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
-					var v_s = v_r.Select(p => p.DataRecord);
-					return (TResultado)(object)(v_s);
+					return (TResultado)(object)v_r.Select(p => p.DataRecord);
 				};
 			}
 
@@ -113,8 +108,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				var v_p = p_sql.Method.GetParameters();
 				var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
 				v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
-				var v_r = ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
-				return v_r;
+				return ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
 			};
 		}
 
@@ -139,8 +133,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22);
 					v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22);
 					var v_r = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
-					var v_s = v_r.Select(p => p.DataRecord);
-					return (TResultado)(object)(v_s);
+					return (TResultado)(object)v_r.Select(p => p.DataRecord);
 				};
 			}
 
@@ -150,8 +143,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				var v_p = p_sql.Method.GetParameters();
 				var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22);
 				v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22);
-				var v_r = ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
-				return v_r;
+				return ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
 			};
 		}
 

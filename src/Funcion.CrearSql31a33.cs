@@ -42,8 +42,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31});
 					var v_resultado=((_Func<IDbTransaction,string,IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion,v_sql);
-					var v_returnValue=v_resultado.Select(p=>p.DataRecord);
-					return (TResultado)(object)v_returnValue;
+					return (TResultado)(object)v_resultado.Select(p=>p.DataRecord);
 				};
 			} else {
 				v_delegado=CrearSql<TResultado>(p_conexion,p_sql,
@@ -97,8 +96,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32});
 					var v_resultado=((_Func<IDbTransaction,string,IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion,v_sql);
-					var v_returnValue=v_resultado.Select(p=>p.DataRecord);
-					return (TResultado)(object)v_returnValue;
+					return (TResultado)(object)v_resultado.Select(p=>p.DataRecord);
 				};
 			} else {
 				v_delegado=CrearSql<TResultado>(p_conexion,p_sql,
@@ -152,8 +150,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32,p_arg33});
 					var v_resultado=((_Func<IDbTransaction,string,IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion,v_sql);
-					var v_returnValue=v_resultado.Select(p=>p.DataRecord);
-					return (TResultado)(object)v_returnValue;
+					return (TResultado)(object)v_resultado.Select(p=>p.DataRecord);
 				};
 			} else {
 				v_delegado=CrearSql<TResultado>(p_conexion,p_sql,

@@ -60,10 +60,8 @@ namespace Dalrazo.Rf.EntradaFabricacion
                     var v_funcion = (_Func<System.Data.IDbTransaction, string, 
                         System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
-                    var v_temporal = v_funcion(p_transaccion, v_sql);
-
                     System.Collections.Generic.IEnumerable<System.Data.IDataRecord> v_resultado =
-                        v_temporal.Select(p => p.DataRecord);
+                        v_funcion(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -129,10 +127,8 @@ namespace Dalrazo.Rf.EntradaFabricacion
                     var v_funcion = (_Func<System.Data.IDbTransaction, string,
                         System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
-                    var v_temporal = v_funcion(p_transaccion, v_sql);
-
                     System.Collections.Generic.IEnumerable<System.Data.IDataRecord> v_resultado =
-                        v_temporal.Select(p => p.DataRecord);
+                        v_funcion(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -198,10 +194,8 @@ namespace Dalrazo.Rf.EntradaFabricacion
                     var v_funcion = (_Func<System.Data.IDbTransaction, string,
                         System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
-                    var v_temporal = v_funcion(p_transaccion, v_sql);
-
                     System.Collections.Generic.IEnumerable<System.Data.IDataRecord> v_resultado =
-                        v_temporal.Select(p => p.DataRecord);
+                        v_funcion(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -267,10 +261,8 @@ namespace Dalrazo.Rf.EntradaFabricacion
                     var v_funcion = (_Func<System.Data.IDbTransaction, string,
                         System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
-                    var v_temporal = v_funcion(p_transaccion, v_sql);
-
                     System.Collections.Generic.IEnumerable<System.Data.IDataRecord> v_resultado =
-                        v_temporal.Select(p => p.DataRecord);
+                        v_funcion(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -336,10 +328,8 @@ namespace Dalrazo.Rf.EntradaFabricacion
                     var v_funcion = (_Func<System.Data.IDbTransaction, string,
                         System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
-                    var v_temporal = v_funcion(p_transaccion, v_sql);
-
                     System.Collections.Generic.IEnumerable<System.Data.IDataRecord> v_resultado =
-                        v_temporal.Select(p => p.DataRecord);
+                        v_funcion(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };
@@ -405,10 +395,8 @@ namespace Dalrazo.Rf.EntradaFabricacion
                     var v_funcion = (_Func<System.Data.IDbTransaction, string,
                         System.Collections.Generic.IEnumerable<IProxyDataRecord>>)v_delegado;
 
-                    var v_temporal = v_funcion(p_transaccion, v_sql);
-
                     System.Collections.Generic.IEnumerable<System.Data.IDataRecord> v_resultado =
-                        v_temporal.Select(p => p.DataRecord);
+                        v_funcion(p_transaccion, v_sql).Select(p => p.DataRecord);
 
                     return (TResultado)(object)v_resultado;
                 };

@@ -72,8 +72,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
 				return v_factoriaMetodos(p_sql, p_clave.TipoDelegado, p_config);
 			};
 
-			var v_respuesta = cache.GetOrAdd(v_clave, v_factoria);
-			return v_respuesta;
+			return cache.GetOrAdd(v_clave, v_factoria);
 		}
 
 		public static _Func<IDbTransaction, TResultado> CrearSql<TResultado>(IDbConnection p_conexion, _Func<String> p_sql, Config p_config = null) {
