@@ -23,20 +23,20 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				v_delegado = CrearSql<System.Collections.Generic.IEnumerable<Funcion.IProxyDataRecord>>(p_conexion, p_sql, typeof(_Func<IDbTransaction, string, System.Collections.Generic.IEnumerable<Funcion.IProxyDataRecord>>), p_config);
 				return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19) =>
 				{
-					var v_p = p_sql.Method.GetParameters();
+					var v_parametros = p_sql.Method.GetParameters();
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
-					v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
-					var v_r = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
-					return (TResultado)(object)v_r.Select(p => p.DataRecord);
+					v_sql = ResuelveParametros(v_sql, v_parametros, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
+					var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
+					return (TResultado)(object)v_resultado.Select(p => p.DataRecord);
 				};
 			}
 
 			v_delegado = CrearSql<TResultado>(p_conexion, p_sql, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
 			return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19) =>
 			{
-				var v_p = p_sql.Method.GetParameters();
+				var v_parametros = p_sql.Method.GetParameters();
 				var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
-				v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
+				v_sql = ResuelveParametros(v_sql, v_parametros, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19);
 				return ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
 			};
 		}
@@ -58,20 +58,20 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				v_delegado = CrearSql<System.Collections.Generic.IEnumerable<Funcion.IProxyDataRecord>>(p_conexion, p_sql, typeof(_Func<IDbTransaction, string, System.Collections.Generic.IEnumerable<Funcion.IProxyDataRecord>>), p_config);
 				return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20) =>
 				{
-					var v_p = p_sql.Method.GetParameters();
+					var v_parametros = p_sql.Method.GetParameters();
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
-					v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
-					var v_r = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
-					return (TResultado)(object)v_r.Select(p => p.DataRecord);
+					v_sql = ResuelveParametros(v_sql, v_parametros, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
+					var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
+					return (TResultado)(object)v_resultado.Select(p => p.DataRecord);
 				};
 			}
 
 			v_delegado = CrearSql<TResultado>(p_conexion, p_sql, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
 			return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20) =>
 			{
-				var v_p = p_sql.Method.GetParameters();
+				var v_parametros = p_sql.Method.GetParameters();
 				var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
-				v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
+				v_sql = ResuelveParametros(v_sql, v_parametros, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20);
 				return ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
 			};
 		}
@@ -94,20 +94,20 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				v_delegado = CrearSql<System.Collections.Generic.IEnumerable<Funcion.IProxyDataRecord>>(p_conexion, p_sql, typeof(_Func<IDbTransaction, string, System.Collections.Generic.IEnumerable<Funcion.IProxyDataRecord>>), p_config);
 				return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21) =>
 				{
-					var v_p = p_sql.Method.GetParameters();
+					var v_parametros = p_sql.Method.GetParameters();
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
-					v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
-					var v_r = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
-					return (TResultado)(object)v_r.Select(p => p.DataRecord);
+					v_sql = ResuelveParametros(v_sql, v_parametros, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
+					var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
+					return (TResultado)(object)v_resultado.Select(p => p.DataRecord);
 				};
 			}
 
 			v_delegado = CrearSql<TResultado>(p_conexion, p_sql, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
 			return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21) =>
 			{
-				var v_p = p_sql.Method.GetParameters();
+				var v_parametros = p_sql.Method.GetParameters();
 				var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
-				v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
+				v_sql = ResuelveParametros(v_sql, v_parametros, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21);
 				return ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
 			};
 		}
@@ -129,20 +129,20 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				v_delegado = CrearSql<System.Collections.Generic.IEnumerable<Funcion.IProxyDataRecord>>(p_conexion, p_sql, typeof(_Func<IDbTransaction, string, System.Collections.Generic.IEnumerable<Funcion.IProxyDataRecord>>), p_config);
 				return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22) =>
 				{
-					var v_p = p_sql.Method.GetParameters();
+					var v_parametros = p_sql.Method.GetParameters();
 					var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22);
-					v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22);
-					var v_r = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
-					return (TResultado)(object)v_r.Select(p => p.DataRecord);
+					v_sql = ResuelveParametros(v_sql, v_parametros, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22);
+					var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sql);
+					return (TResultado)(object)v_resultado.Select(p => p.DataRecord);
 				};
 			}
 
 			v_delegado = CrearSql<TResultado>(p_conexion, p_sql, typeof(_Func<IDbTransaction, string, TResultado>), p_config);
 			return (p_transaccion, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22) =>
 			{
-				var v_p = p_sql.Method.GetParameters();
+				var v_parametros = p_sql.Method.GetParameters();
 				var v_sql = p_sql(p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22);
-				v_sql = ResuelveParametros(v_sql, v_p, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22);
+				v_sql = ResuelveParametros(v_sql, v_parametros, p_arg1, p_arg2, p_arg3, p_arg4, p_arg5, p_arg6, p_arg7, p_arg8, p_arg9, p_arg10, p_arg11, p_arg12, p_arg13, p_arg14, p_arg15, p_arg16, p_arg17, p_arg18, p_arg19, p_arg20, p_arg21, p_arg22);
 				return ((_Func<IDbTransaction, string, TResultado>)v_delegado).Invoke(p_transaccion, v_sql);
 			};
 		}

@@ -34,11 +34,11 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				return (p_transaccion,p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 					p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 					p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31) => {
-					var v_tipos=p_sql.Method.GetParameters();
+					var v_parametros=p_sql.Method.GetParameters();
 					var v_sql=p_sql(p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31);
-					v_sql=ResuelveParametros(v_sql,v_tipos,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
+					v_sql=ResuelveParametros(v_sql,v_parametros,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31});
 					var v_resultado=((_Func<IDbTransaction,string,IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion,v_sql);
@@ -50,11 +50,11 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				return (p_transaccion,p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 					p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 					p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31) => {
-					var v_tipos=p_sql.Method.GetParameters();
+					var v_parametros=p_sql.Method.GetParameters();
 					var v_sql=p_sql(p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31);
-					v_sql=ResuelveParametros(v_sql,v_tipos,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
+					v_sql=ResuelveParametros(v_sql,v_parametros,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31});
 					return ((_Func<IDbTransaction,string,TResultado>)v_delegado)(p_transaccion,v_sql);
@@ -88,11 +88,11 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				return (p_transaccion,p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 					p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 					p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32) => {
-					var v_tipos=p_sql.Method.GetParameters();
+					var v_parametros=p_sql.Method.GetParameters();
 					var v_sql=p_sql(p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32);
-					v_sql=ResuelveParametros(v_sql,v_tipos,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
+					v_sql=ResuelveParametros(v_sql,v_parametros,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32});
 					var v_resultado=((_Func<IDbTransaction,string,IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion,v_sql);
@@ -104,11 +104,11 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				return (p_transaccion,p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 					p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 					p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32) => {
-					var v_tipos=p_sql.Method.GetParameters();
+					var v_parametros=p_sql.Method.GetParameters();
 					var v_sql=p_sql(p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32);
-					v_sql=ResuelveParametros(v_sql,v_tipos,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
+					v_sql=ResuelveParametros(v_sql,v_parametros,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32});
 					return ((_Func<IDbTransaction,string,TResultado>)v_delegado)(p_transaccion,v_sql);
@@ -142,11 +142,11 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				return (p_transaccion,p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 					p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 					p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32,p_arg33) => {
-					var v_tipos=p_sql.Method.GetParameters();
+					var v_parametros=p_sql.Method.GetParameters();
 					var v_sql=p_sql(p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32,p_arg33);
-					v_sql=ResuelveParametros(v_sql,v_tipos,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
+					v_sql=ResuelveParametros(v_sql,v_parametros,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32,p_arg33});
 					var v_resultado=((_Func<IDbTransaction,string,IEnumerable<IProxyDataRecord>>)v_delegado)(p_transaccion,v_sql);
@@ -158,11 +158,11 @@ namespace Dalrazo.Rf.EntradaFabricacion
 				return (p_transaccion,p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 					p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 					p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32,p_arg33) => {
-					var v_tipos=p_sql.Method.GetParameters();
+					var v_parametros=p_sql.Method.GetParameters();
 					var v_sql=p_sql(p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32,p_arg33);
-					v_sql=ResuelveParametros(v_sql,v_tipos,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
+					v_sql=ResuelveParametros(v_sql,v_parametros,new object[]{p_arg1,p_arg2,p_arg3,p_arg4,p_arg5,p_arg6,p_arg7,p_arg8,p_arg9,p_arg10,p_arg11,
 						p_arg12,p_arg13,p_arg14,p_arg15,p_arg16,p_arg17,p_arg18,p_arg19,p_arg20,p_arg21,p_arg22,p_arg23,p_arg24,p_arg25,
 						p_arg26,p_arg27,p_arg28,p_arg29,p_arg30,p_arg31,p_arg32,p_arg33});
 					return ((_Func<IDbTransaction,string,TResultado>)v_delegado)(p_transaccion,v_sql);
