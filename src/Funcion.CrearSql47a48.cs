@@ -90,9 +90,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 
                     var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sentencia);
 
-                    var v_enmascarado = (TResultado)(object)v_resultado.Select(p => p.DataRecord);
-
-                    return v_enmascarado;
+                    return (TResultado)(object)v_resultado.Select(p => p.DataRecord);
                 };
             }
             else
@@ -188,9 +186,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 
                     var v_resultado = ((_Func<IDbTransaction, string, IEnumerable<IProxyDataRecord>>)v_delegado).Invoke(p_transaccion, v_sentencia);
 
-                    var v_enmascarado = (TResultado)(object)v_resultado.Select(p => p.DataRecord);
-
-                    return v_enmascarado;
+                    return (TResultado)(object)v_resultado.Select(p => p.DataRecord);
                 };
             }
             else

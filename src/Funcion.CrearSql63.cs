@@ -51,7 +51,7 @@ namespace Dalrazo.Rf.EntradaFabricacion {
         }
         
         private static string ResuelveParametros(string p_sql, ParameterInfo[] p_parametros, params object[] p_args) {
-            string v_sql = parametroNombradoSql.Replace(p_sql, p_coincidencia => {
+            return parametroNombradoSql.Replace(p_sql, p_coincidencia => {
                 int    v_indice      = Array.FindIndex(p_parametros, p_parametro => p_parametro.Name == p_coincidencia.Groups[1].Value);
                 object v_valor       = p_args[v_indice];
                 Type   v_tipo        = p_parametros[v_indice].ParameterType;
@@ -62,7 +62,6 @@ namespace Dalrazo.Rf.EntradaFabricacion {
                 else
                     throw new InvalidOperationException();
             });
-            return v_sql;
         }
     }
 }
