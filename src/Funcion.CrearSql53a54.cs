@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing.Design;
 using System.Linq;
 using System.Reflection;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
 using System.Reflection.Emit;
-using System.Threading;
 
 namespace Dalrazo.Rf.EntradaFabricacion.Bd
 {
