@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.Serialization;
@@ -52,7 +52,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 
 			// Si es un mensaje independiente externo al sistema o no se ha facilitado ensamblado, está completo
 			if (string.IsNullOrEmpty(recurso) || p_ensamblado == null)
-				return new DalrazoException(mensaje, p_funcion);
+				return new DalrazoException(mensaje, p_funcion) { Recurso = recurso };
 
 
 			// Obtener el gestor de recurso de este mensaje
@@ -65,7 +65,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 			if (recursos.TryGetValue(path, out recursoEnCache) == false)
 			{
 				recursoEnCache = new ResourceManager(path, p_ensamblado);
-				recursos.Add(path, recursoEnCache);
+				recursos.TryAdd(path, recursoEnCache);
 			}
 
 
@@ -82,7 +82,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 
 
 			// Devolver la excepción final construida
-			return new DalrazoException(mensaje, p_funcion);
+			return new DalrazoException(mensaje, p_funcion) { Recurso = recurso };
 		}
 
 #endregion
@@ -121,6 +121,20 @@ namespace Dalrazo.Rf.EntradaFabricacion
 		protected DalrazoException(SerializationInfo p_info, StreamingContext p_contexto)
 			: base(p_info, p_contexto)
 		{
+			Funcion = p_info.GetString("Funcion");
+			Recurso = p_info.GetString("Recurso");
+		}
+
+		/// <summary>
+		/// Guarda la función y el recurso con los datos de la excepción.
+		/// </summary>
+		/// <param name="p_info">Datos de la excepción serializada.</param>
+		/// <param name="p_contexto">Contexto de la serialización.</param>
+		public override void GetObjectData(SerializationInfo p_info, StreamingContext p_contexto)
+		{
+			base.GetObjectData(p_info, p_contexto);
+			p_info.AddValue("Funcion", Funcion);
+			p_info.AddValue("Recurso", Recurso);
 		}
 
 #endregion
@@ -172,7 +186,7 @@ namespace Dalrazo.Rf.EntradaFabricacion
 			}
 		}
 
-		private static readonly Dictionary<string, ResourceManager> recursos = new Dictionary<string, ResourceManager>();
+		private static readonly ConcurrentDictionary<string, ResourceManager> recursos = new ConcurrentDictionary<string, ResourceManager>();
 
 #endregion
 	}

@@ -53,6 +53,8 @@ namespace Dalrazo.Rf.EntradaFabricacion {
         private static string ResuelveParametros(string p_sql, ParameterInfo[] p_parametros, params object[] p_args) {
             return parametroNombradoSql.Replace(p_sql, p_coincidencia => {
                 int    v_indice      = Array.FindIndex(p_parametros, p_parametro => p_parametro.Name == p_coincidencia.Groups[1].Value);
+                if (v_indice == -1)
+                    return p_coincidencia.Value;
                 object v_valor       = p_args[v_indice];
                 Type   v_tipo        = p_parametros[v_indice].ParameterType;
                 Func<object, string> v_funcionEscapa;

@@ -1,3 +1,7 @@
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Dalrazo.Rf.EntradaFabricacion.Tests
@@ -35,6 +39,33 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 			// Los mismos nombres en otro ensamblado, sin esos recursos, no tapan los de este
 			Assert.Equal("texto", DalrazoException.Crear("#RECURSO:texto", "Errores", typeof(DalrazoException).Assembly).Message);
 			Assert.Equal("texto del recurso", DalrazoException.Crear("#RECURSO:texto", "Errores", v_ensamblado).Message);
+		}
+
+		[Fact]
+		public void ConRecurso_FuncionYRecursoSobrevivenALaSerializacion()
+		{
+			var v_excepcion = DalrazoException.Crear("#RECURSO:texto", "Errores.Metodo", typeof(DalrazoExceptionTests).Assembly);
+			var v_serializador = new DataContractSerializer(typeof(DalrazoException));
+			var v_flujo = new MemoryStream();
+			v_serializador.WriteObject(v_flujo, v_excepcion);
+			v_flujo.Position = 0;
+
+			var v_copia = (DalrazoException) v_serializador.ReadObject(v_flujo);
+
+			Assert.Equal("RECURSO", v_excepcion.Recurso);
+			Assert.Equal(new[] { "texto del recurso", "Errores.Metodo", "RECURSO" }, new[] { v_copia.Message, v_copia.Funcion, v_copia.Recurso });
+		}
+
+		[Fact]
+		public void DesdeVariosHilos_CadaRecursoSeCreaUnaVez()
+		{
+			var v_ensamblado = typeof(DalrazoExceptionTests).Assembly;
+
+			// Cada nombre lo piden dos hilos a la vez
+			var v_mensajes = new string[20000];
+			Parallel.For(0, v_mensajes.Length, i => v_mensajes[i] = DalrazoException.Crear("#RECURSO:texto", "Hilos" + i / 2 + ".Metodo", v_ensamblado).Message);
+
+			Assert.All(v_mensajes, p_mensaje => Assert.Equal("texto", p_mensaje));
 		}
 	}
 }

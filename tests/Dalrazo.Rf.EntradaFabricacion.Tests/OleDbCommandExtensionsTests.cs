@@ -7,8 +7,10 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 {
 	public class OleDbCommandExtensionsTests
 	{
-		[Fact]
-		public void ParametrosNombrados_PasanAPosicionales()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]	// la copia de Bd.OracleClient
+		public void ParametrosNombrados_PasanAPosicionales(bool p_copia)
 		{
 			using (var v_conexion = BaseDatos.Conexion())
 			using (var v_comando = v_conexion.CreateCommand())
@@ -17,10 +19,13 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 				Parametro(v_comando, "p_b", DbType.String, "dos");
 				Parametro(v_comando, "p_a", DbType.Int32, 1);
 
-				v_comando.ConvertNamedParametersToPositionalParameters();
+				if (p_copia)
+					Bd.OracleClient.OleDbCommandExtensions.ConvertNamedParametersToPositionalParameters(v_comando);
+				else
+					v_comando.ConvertNamedParametersToPositionalParameters();
 
-				// @p_a repetido sale dos veces; @p_c, sin parámetro, deja solo el "?"
-				Assert.Equal("select * from t where a = ? and b = ? or a = ? and c = ?", v_comando.CommandText);
+				// @p_a repetido sale dos veces; @p_c, sin parámetro, queda como está
+				Assert.Equal("select * from t where a = ? and b = ? or a = ? and c = @p_c", v_comando.CommandText);
 				var v_parametros = v_comando.Parameters.Cast<IDbDataParameter>().ToArray();
 				Assert.Equal(new[] { "@parameter0", "@parameter1", "@parameter2" }, v_parametros.Select(p => p.ParameterName));
 				Assert.Equal(new object[] { 1, "dos", 1 }, v_parametros.Select(p => p.Value));

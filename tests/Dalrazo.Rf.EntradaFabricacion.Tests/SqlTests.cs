@@ -27,14 +27,14 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 			{
 				var v_consulta = Funcion.CrearSql<IEnumerable<IFila>, string, DateTime, decimal, int?>(v_conexion,
 					(p_texto, p_fecha, p_importe, p_opcional) =>
-						"select @p_texto as texto, @p_fecha as fecha, @p_importe * 2 as importe, coalesce(@p_opcional, -1) as opcional");
+						"select @p_texto || ' <ventas@dalrazo.es>' as texto, @p_fecha as fecha, @p_importe * 2 as importe, coalesce(@p_opcional, -1) as opcional");
 				var v_transaccion = BaseDatos.Transaccion(v_conexion);
 
 				var v_filas = v_consulta(v_transaccion, "O'Brien", new DateTime(2026, 12, 10, 8, 30, 0), 1.25m, null).ToList();
 				v_transaccion.Rollback();
 
 				var v_fila = Assert.Single(v_filas);
-				Assert.Equal("O'Brien", v_fila.Texto);
+				Assert.Equal("O'Brien <ventas@dalrazo.es>", v_fila.Texto);	// la @ sin argumento queda como está
 				Assert.Equal(new DateTime(2026, 12, 10, 8, 30, 0), v_fila.Fecha);
 				Assert.Equal(2.5m, v_fila.Importe);
 				Assert.Equal(-1, v_fila.Opcional);

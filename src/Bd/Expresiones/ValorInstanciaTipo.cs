@@ -17,7 +17,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.Expresiones
 
         public void Obtener(ILGenerator p_codigo)
         {
-            foreach (var parametro in parametros)
+            foreach (var parametro in parametros ?? new IExpresion[0])
                 parametro.Obtener(p_codigo);
             var parameterTypes = parametros == null ? System.Type.EmptyTypes : parametros.Select(p_valor => p_valor.Tipo).ToArray();
             ConstructorInfo constructor = this.Tipo.GetConstructor(parameterTypes);

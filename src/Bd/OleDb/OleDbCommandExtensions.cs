@@ -40,7 +40,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OleDb
                     v_nuevosParametros.Add(v_nuevoParametro);
                 }
 
-                return "?";
+                return v_parametro != null ? "?" : match.Value;
             });
 
             p_comando.Parameters.Clear();

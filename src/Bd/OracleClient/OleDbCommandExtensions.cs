@@ -33,7 +33,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Bd.OracleClient
                         newParameters.Add(p);
                     }
                     
-                    return "?";
+                    return par != null ? "?" : match.Value;
                 }
                 );
             
