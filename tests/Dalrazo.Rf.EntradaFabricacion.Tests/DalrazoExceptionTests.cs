@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using Xunit;
@@ -57,7 +56,7 @@ namespace Dalrazo.Rf.EntradaFabricacion.Tests
 		}
 
 		[Fact]
-		public void DesdeVariosHilos_CadaRecursoSeCreaUnaVez()
+		public void DesdeVariosHilos_ElMismoRecursoNoFalla()
 		{
 			var v_ensamblado = typeof(DalrazoExceptionTests).Assembly;
 
